@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class WeaponCamGUIFix : MonoBehaviour
+{
+	private void Start()
+	{
+		// OR only adds layers; layers already in the mask stay. Applied once at Start.
+		base.GetComponent<Camera>().cullingMask |= (int)this.Layers;
+	}
+
+	public LayerMask Layers;
+}
