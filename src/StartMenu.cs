@@ -61,7 +61,12 @@ public void NoPress ()
 	{
 		SFXtrack.clip = exitSound;
 		SFXtrack.Play();
-		Application.Quit ();
+		// quit once the exit sound has played out
+		Invoke ("Quit", exitSound.length);
 
+	}
+
+	void Quit () {
+		Application.Quit ();
 	}
 }

@@ -264,6 +264,7 @@ public class ScriptTests {
 		menu.StartLevel();
 		Assert.Equal((true, 1), (sound.isPlaying, Application.levelAsked));
 		menu.ExitGame();
+		Frame();
 		Assert.Equal(("exit", 2, true), (sound.clip.name, sound.plays, Application.quitAsked));
 	}
 

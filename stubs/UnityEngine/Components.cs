@@ -71,6 +71,9 @@ namespace UnityEngine {
 	}
 
 	public class AudioClip : Object {
+		// Seconds the clip lasts: 0 unless a caller sets it.
+		public float length;
+
 		public AudioClip (string name) {
 			this.name = name;
 		}

@@ -89,6 +89,10 @@ namespace UnityEngine {
 			invokes.Add((methodName, Time.timeSinceLevelLoad + time, repeatRate));
 		}
 
+		public void Invoke (string methodName, float time) {
+			InvokeRepeating(methodName, time, float.PositiveInfinity);
+		}
+
 		internal void RunInvokes () {
 			for (int i = 0; i < invokes.Count; i++) {
 				while (invokes[i].due <= Time.timeSinceLevelLoad) {
