@@ -19,7 +19,7 @@ public class AlphaTween : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	    
-        if(!started && (true == true)) {
+        if(!started) {
             gameObject.GetComponent<RawImage>().CrossFadeAlpha(1, fadeInTime, false);
             started = true;
         }

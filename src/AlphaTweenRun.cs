@@ -16,7 +16,7 @@ public class AlphaTweenRun : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	    
-        if(!started && (true == true)) {
+        if(!started) {
             gameObject.GetComponent<Text>().CrossFadeAlpha(1, fadeInTime, false);
             started = true;
         }
