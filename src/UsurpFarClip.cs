@@ -5,6 +5,6 @@ public class UsurpFarClip : MonoBehaviour
 	private void Update()
 	{
 		// Set every frame, so other farClipPlane changes last at most one frame.
-		base.gameObject.GetComponent<Camera>().farClipPlane = 1000f;
+		gameObject.GetComponent<Camera>().farClipPlane = 1000f;
 	}
 }

@@ -5,7 +5,7 @@ public class WeaponCamGUIFix : MonoBehaviour
 	private void Start()
 	{
 		// OR only adds layers; layers already in the mask stay. Applied once at Start.
-		base.GetComponent<Camera>().cullingMask |= (int)this.Layers;
+		GetComponent<Camera>().cullingMask |= Layers;
 	}
 
 	public LayerMask Layers;

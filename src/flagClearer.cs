@@ -5,18 +5,18 @@ public class flagClearer : MonoBehaviour
 	private void Start()
 	{
 		// Periods differ, so which flag holds drifts: Depth at 2s, 6.1s; Nothing at 4s, 9.1s.
-		base.InvokeRepeating("depthThing", 4f, 5.1f);
-		base.InvokeRepeating("regThing", 2f, 4.1f);
+		InvokeRepeating("depthThing", 4f, 5.1f);
+		InvokeRepeating("regThing", 2f, 4.1f);
 	}
 
 	private void depthThing()
 	{
-		base.GetComponent<Camera>().clearFlags = CameraClearFlags.Nothing;
+		GetComponent<Camera>().clearFlags = CameraClearFlags.Nothing;
 	}
 
 	private void regThing()
 	{
-		base.GetComponent<Camera>().clearFlags = CameraClearFlags.Depth;
+		GetComponent<Camera>().clearFlags = CameraClearFlags.Depth;
 	}
 
 	public float clearTime = 4f;
