@@ -5,16 +5,16 @@ public class flagClearer : MonoBehaviour
 	private void Start()
 	{
 		// Periods differ, so which flag holds drifts: Depth at 2s, 6.1s; Nothing at 4s, 9.1s.
-		InvokeRepeating("depthThing", 4f, 5.1f);
-		InvokeRepeating("regThing", 2f, 4.1f);
+		InvokeRepeating("clearNothing", 4f, 5.1f);
+		InvokeRepeating("clearDepth", 2f, 4.1f);
 	}
 
-	private void depthThing()
+	private void clearNothing()
 	{
 		GetComponent<Camera>().clearFlags = CameraClearFlags.Nothing;
 	}
 
-	private void regThing()
+	private void clearDepth()
 	{
 		GetComponent<Camera>().clearFlags = CameraClearFlags.Depth;
 	}
